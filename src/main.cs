@@ -12,6 +12,7 @@ namespace lab7_var30
     public static byte UnusualIndex;
     public static double diff;
     public static Text myfile;
+    public static OneBasedArray x;
     public static bool IsProgression, EndOfFileReached;
     public static bool Initialized;
     public static void  ProcessFile()
@@ -111,10 +112,18 @@ namespace lab7_var30
         x = new OneBasedArray();
       PABCSystem.PABCSystem.TextFileInit(ref myfile);
     }
+    public static void  Main()
+    {
+      Initialize();
+      PrepareData();
+      ProcessFile();
+    }
   }
 
   public sealed partial class OneBasedArray : System.Collections.Generic.IEnumerable<double>, System.Collections.IEnumerable
   {
+    public const int UpperIndex = lab7_var30.nmax;
+    public double[] NullBasedArray;
     public OneBasedArray()
     {
       // The array has UpperIndex slots, and the indexer maps index i to slot i-1, so valid indices
