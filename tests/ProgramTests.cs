@@ -20,7 +20,9 @@ public class ProgramTests
     string console = p.StandardOutput.ReadToEnd();
     p.WaitForExit();
     string output = Path.Combine(dir, "out.txt");
-    return (console, File.Exists(output) ? File.ReadAllText(output) : null);
+    output = File.Exists(output) ? File.ReadAllText(output) : null;
+    Directory.Delete(dir, true);
+    return (console, output);
   }
 
   [Fact]
