@@ -62,9 +62,9 @@ namespace lab7_var30
           // incremented even on that step.
           while (!((Position > ElementCount) || !am || !IsProgression))
           {
-            // Compares doubles exactly, so differences that differ only by rounding count as a
-            // break in the progression.
-            if (x[Position]-x[Position-1] != diff)
+            // Compares with a small tolerance, so differences that differ only by rounding do not
+            // count as a break in the progression.
+            if (Math.Abs(x[Position]-x[Position-1]-diff) > 1e-9)
               IsProgression = false;
             Position++;
           }

@@ -35,6 +35,7 @@ public class ProgramTests
 
   [Theory]
   [InlineData("1 2 3 5 6", "Index of first unusual difference = 4")]
+  [InlineData("0.1 0.2 0.3", "Elements are arithmetic progression ")]
   public void LastLineTellsTheResult(string input, string last)
   {
     var (_, output) = Run(input, "in.txt", "out.txt");
