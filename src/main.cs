@@ -43,12 +43,11 @@ namespace lab7_var30
         }
         PABCSystem.PABCSystem.CloseFile(myfile);
         PABCSystem.PABCSystem.Writeln("done");
-        // Position reaches 101 only when nmax values were read without hitting end of line; then
-        // ElementCount keeps its previous value.
+        // Position reaches 101 only when nmax values were read without hitting end of line; the
+        // nmax values read are then analysed as any others.
         if (Position == 101)
           PABCSystem.PABCSystem.Writeln("Файл прочитан не до конца");
-        else
-          ElementCount = ((byte)(Position-1));
+        ElementCount = ((byte)(Position-1));
         if (ElementCount < 3)
           PABCSystem.PABCSystem.Writeln("Недостаточно данных в файле");
         else

@@ -55,9 +55,11 @@ public class ProgramTests
   }
 
   [Fact]
-  public void MoreThanHundredNumbersWarn()
+  public void MoreThanHundredNumbersWarnAndTheFirstHundredAreAnalysed()
   {
-    var (console, _) = Run(string.Join(" ", Enumerable.Range(1, 105)), "in.txt", "out.txt");
-    Assert.Contains("100\ndone\nФайл прочитан не до конца\n", console);
+    var (console, output) = Run(string.Join(" ", Enumerable.Range(1, 105)), "in.txt", "out.txt");
+    Assert.EndsWith("100\ndone\nФайл прочитан не до конца\n", console);
+    Assert.StartsWith("Array X of 100 elements\n", output);
+    Assert.EndsWith("\nElements are arithmetic progression \n", output);
   }
 }
