@@ -17,7 +17,6 @@ namespace lab7_var30
     public static bool Initialized;
     public static void  ProcessFile()
     {
-      bool am = true;
       if (PABCSystem.PABCSystem.ParamCount() < 2)
         PABCSystem.PABCSystem.Writeln("Недостаточно параметров");
       else if (!PABCSystem.PABCSystem.FileExists(PABCSystem.PABCSystem.ParamStr(1)))
@@ -59,7 +58,7 @@ namespace lab7_var30
           IsProgression = true;
           // The loop stops after the first step whose difference differs, because Position is
           // incremented even on that step.
-          while (!((Position > ElementCount) || !am || !IsProgression))
+          while (!((Position > ElementCount) || !IsProgression))
           {
             // Compares with a small tolerance, so differences that differ only by rounding do not
             // count as a break in the progression.
@@ -72,14 +71,13 @@ namespace lab7_var30
           UnusualIndex = ((byte)(Position-1));
           PABCSystem.PABCSystem.AssignFile(myfile,PABCSystem.PABCSystem.ParamStr(2));
           PABCSystem.PABCSystem.Rewrite(myfile);
-          PABCSystem.PABCSystem.Writeln(myfile,"Array X of ",PABCSystem.PABCSystem.FormatValue(((System.Int32)(ElementCount)),2)," elements");
-          System.Byte _temp1 = ElementCount;
+          PABCSystem.PABCSystem.Writeln(myfile,"Array X of ",PABCSystem.PABCSystem.FormatValue(ElementCount,2)," elements");
           Position = 1;
-          if (!(Position > _temp1))
+          if (!(Position > ElementCount))
             while (true)
             {
               PABCSystem.PABCSystem.Write(myfile,PABCSystem.PABCSystem.FormatValue(x[Position],8,2),' ');
-              if (Position >= _temp1)
+              if (Position >= ElementCount)
                 break;
               Position++;
             }
@@ -88,7 +86,7 @@ namespace lab7_var30
           if (IsProgression)
             PABCSystem.PABCSystem.Writeln(myfile,"Elements are arithmetic progression ");
           else
-            PABCSystem.PABCSystem.Writeln(myfile,"Index of first unusual difference = ",((System.Int32)(UnusualIndex)));
+            PABCSystem.PABCSystem.Writeln(myfile,"Index of first unusual difference = ",UnusualIndex);
           PABCSystem.PABCSystem.CloseFile(myfile);
         }
       }
@@ -149,7 +147,7 @@ namespace lab7_var30
     }
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
     {
-      return ((System.Collections.IEnumerable)this.NullBasedArray).GetEnumerator();
+      return this.NullBasedArray.GetEnumerator();
     }
     public System.Collections.Generic.IEnumerator<double> GetEnumerator()
     {
