@@ -37,7 +37,7 @@ namespace lab7_var30
           PABCSystem.PABCSystem.Writeln(Position);
           // x is one-based through its indexer, so value number Position is stored at zero-based
           // slot Position-1.
-          PABCSystem.PABCSystem.Read(myfile,ref x.NullBasedArray[Position-1]);
+          PABCSystem.PABCSystem.Read(myfile,ref x.ZeroBasedArray[Position-1]);
           Position++;
         }
         PABCSystem.PABCSystem.CloseFile(myfile);
@@ -120,17 +120,17 @@ namespace lab7_var30
   public sealed partial class OneBasedArray : System.Collections.Generic.IEnumerable<double>, System.Collections.IEnumerable
   {
     public const int UpperIndex = lab7_var30.nmax;
-    public double[] NullBasedArray;
+    public double[] ZeroBasedArray;
     public OneBasedArray()
     {
       // The array has UpperIndex slots, and the indexer maps index i to slot i-1, so valid indices
       // run from 1 to UpperIndex.
-      this.NullBasedArray = new double[UpperIndex];
+      this.ZeroBasedArray = new double[UpperIndex];
     }
     public OneBasedArray Clone()
     {
       OneBasedArray ret = new OneBasedArray();
-      System.Array.Copy(this.NullBasedArray, ret.NullBasedArray, UpperIndex);
+      System.Array.Copy(this.ZeroBasedArray, ret.ZeroBasedArray, UpperIndex);
       return ret;
     }
     [System.Runtime.CompilerServices.IndexerName("index")]
@@ -138,20 +138,20 @@ namespace lab7_var30
     {
       get
       {
-        return this.NullBasedArray[param-1];
+        return this.ZeroBasedArray[param-1];
       }
       set
       {
-        this.NullBasedArray[param-1] = value;
+        this.ZeroBasedArray[param-1] = value;
       }
     }
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
     {
-      return this.NullBasedArray.GetEnumerator();
+      return this.ZeroBasedArray.GetEnumerator();
     }
     public System.Collections.Generic.IEnumerator<double> GetEnumerator()
     {
-      return ((System.Collections.Generic.IEnumerable<double>)this.NullBasedArray).GetEnumerator();
+      return ((System.Collections.Generic.IEnumerable<double>)this.ZeroBasedArray).GetEnumerator();
     }
     /// <summary>
     /// Compares every one of the UpperIndex slots, including ones never filled; a null operand
@@ -162,7 +162,7 @@ namespace lab7_var30
       int i = 0;
       while (i < UpperIndex)
       {
-        if (a.NullBasedArray[i] != b.NullBasedArray[i])
+        if (a.ZeroBasedArray[i] != b.ZeroBasedArray[i])
           return false;
         i++;
       }
@@ -173,7 +173,7 @@ namespace lab7_var30
       int i = 0;
       while (i < UpperIndex)
       {
-        if (a.NullBasedArray[i] != b.NullBasedArray[i])
+        if (a.ZeroBasedArray[i] != b.ZeroBasedArray[i])
           return true;
         i++;
       }
